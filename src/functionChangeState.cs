@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class functionChangeState : MonoBehaviour {
+
+		public void ReverseState() 
+		{
+			gameObject.tag =  "spawnOK"; 
+		}
+}
