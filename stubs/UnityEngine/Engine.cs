@@ -38,7 +38,7 @@ namespace UnityEngine
 		{
 			objects.Clear(); coroutines.Clear(); destroys.Clear(); scenes.Clear(); touching.Clear();
 			levelToLoad = null; frameCount = 0; Time.now = 0; Time.timeScale = 1;
-			Input.mousePosition = Vector3.zero; Input.held = Input.down = false; Input.inputString = "";
+			Input.mousePosition = Input.acceleration = Vector3.zero; Input.held = Input.down = false; Input.inputString = "";
 			PlayerPrefs.file = null;
 		}
 
