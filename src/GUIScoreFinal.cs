@@ -132,6 +132,7 @@ public class GUIScoreFinal : MonoBehaviour
 				
 				GameObject.Find("tapForStart").collider.enabled = true;
 				GameObject.Find("tapForStart").renderer.enabled = true;
+				GameObject.Find("tapForStart").GetComponent<GUIStart>().menubool = true;
 				plane.SetActive(false);
 				
 				// play buttonSound

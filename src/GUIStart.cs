@@ -39,6 +39,11 @@ public class GUIStart : MonoBehaviour
 	{
 	}
 
+	void RestartGame ()
+	{
+		StartCoroutine(PlayGame());
+	}
+
 	
 	IEnumerator PlayGame ()
 	{

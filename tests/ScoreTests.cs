@@ -61,6 +61,30 @@ public class ScoreTests
 		Assert.True(p.Drawn(SystemInfo.deviceName.Length > 15 ? SystemInfo.deviceName.Substring(0, 15) : SystemInfo.deviceName));
 	}
 
+	[Fact]
+	public void RestartStartsANewGame()
+	{
+		using var p = new Play().Menu().GameOver().Do("click 504 420");
+		Assert.Null(GameObject.Find("EcranScore"));
+		var generation = Play.Get<MoleGeneration>("GenerationMole");
+		var last = generation.clone;
+		p.Do("wait 4.6");
+		Assert.True(generation.gameIsPlay);
+		Assert.NotSame(last, generation.clone);
+	}
+
+	[Fact]
+	public void MenuThenTapForStartStartsANewGame()
+	{
+		using var p = new Play().Menu().GameOver().Do("click 250 420");
+		Assert.Null(GameObject.Find("EcranScore"));
+		Assert.True(Play.Get<Animation>("Camera").IsPlaying("camMenu"));
+		p.Do("click 427 120");
+		Assert.True(Play.Get<Animation>("MENU").IsPlaying("menuOff"));
+		p.Do("wait 4.6");
+		Assert.True(Play.Get<MoleGeneration>("GenerationMole").gameIsPlay);
+	}
+
 	static int FreePort()
 	{
 		var listener = new TcpListener(IPAddress.Loopback, 0);
