@@ -123,7 +123,7 @@ public class GUIScoreFinal : MonoBehaviour
 		
 			//menu
 			GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, opacityBouton);
-			if( GUI.Button (new Rect(boutonMenu),menuText,""))
+			if( GUI.Button (new Rect(boutonMenu),menuText,"")&&GameObject.Find("tapForStart"))
 			{
 				GameObject.Find("MusicIntro").audio.Play();
 				GameObject.Find("Camera").animation.Play("camMenu");
@@ -195,6 +195,8 @@ public class GUIScoreFinal : MonoBehaviour
 					
 					showHighScoreMenu = true;
 					showHighScore = false;
+					
+					plane.SetActive(false);
 										
 					// play buttonSound
 					GameObject.Find("sonBlop").audio.Play();

@@ -47,6 +47,7 @@ public class GUIStart : MonoBehaviour
 	
 	IEnumerator PlayGame ()
 	{
+		gameObject.collider.enabled = false;
 		if (menubool == true)
 				GameObject.Find("MENU").animation.Play("menuOff");
 			

@@ -25,6 +25,7 @@ public class TouchMole : MonoBehaviour
 	public GameObject typoDead;
 	public bool slideOn = false;
 	public GameObject EtoileGUI;
+	Coroutine slidePower;
 	
 	public void Start () 
 	{
@@ -44,7 +45,7 @@ public class TouchMole : MonoBehaviour
 	{	
         //JALREREL GESTION D'EVENT AVEC LES TOUCHES
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-		Debug.DrawLine(ray.origin, ray.direction*1000);
+		Debug.DrawLine(ray.origin, ray.origin + ray.direction*1000);
 		
 		bool touch = false;
 		if( !slideOn) 
@@ -129,7 +130,8 @@ public class TouchMole : MonoBehaviour
 					hit.collider.gameObject.transform.parent.gameObject.transform.parent.animation.CrossFade("etoileTap");
 
 					hit.collider.enabled = false ;
-					StartCoroutine(SlidePower());
+					if (slidePower != null) StopCoroutine(slidePower);
+					slidePower = StartCoroutine(SlidePower());
 					
 				}
 

@@ -24,7 +24,7 @@ public class gestionLife : MonoBehaviour
     // Update is called once per frame
     public virtual void Update ()
     {
-        // Only values 0 to 3 change the icons, so anything higher is held at 3.
+        // Only values up to 3 change the icons, so anything higher is held at 3.
         if(lifeInt>3)
             lifeInt=3;
         LifeUpdate();
@@ -56,7 +56,7 @@ public class gestionLife : MonoBehaviour
             life2.animation.Play();
         }
         //vie : 0
-        if(lifeInt==0)
+        if(lifeInt<=0)
         {
             life1.renderer.material.mainTexture=lifePerdu;
             life2.renderer.material.mainTexture=lifePerdu;

@@ -129,7 +129,7 @@ public class ongletMore : MonoBehaviour {
 			
 			else if(level == 4)
 			{
-				Application.OpenURL("mailto://contact@studio.example");
+				Application.OpenURL("mailto:contact@studio.example");
 
 			}	
 			

@@ -210,6 +210,15 @@ public class GameTests
 		Assert.Null(GameObject.Find("iconeVie"));
 		p.Do("wait 1.3");
 		Assert.True(GameObject.Find("EcranScore"));
+
+		// Two moles that escape in one frame take the last life and one more.
+		using var two = new Play().Menu();
+		GameObject first = two.Spawn("mole"), second = two.Spawn("mole");
+		Life.lifeInt = 1;
+		first.SendMessage("Destroy");
+		second.SendMessage("Destroy");
+		two.Do("wait 0.6");
+		Assert.Contains("sound sonLost", two.log.ToString());
 	}
 
 	[Fact]

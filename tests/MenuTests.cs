@@ -43,7 +43,7 @@ public class MenuTests
 		p.Do("click 597 340", "click 427 340");
 		Assert.Equal(0, PlayerPrefs.GetInt("bestScore"));
 		p.Do("click 597 340", "click 427 340");
-		Assert.Contains("open mailto://contact@studio.example", p.log.ToString());
+		Assert.Contains("open mailto:contact@studio.example", p.log.ToString());
 		p.Do("click 597 340", "click 427 340");
 		Assert.True(GameObject.Find("ecranCredits"));
 		Assert.Null(GameObject.Find("labelMore"));

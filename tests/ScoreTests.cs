@@ -71,6 +71,13 @@ public class ScoreTests
 		p.Do("wait 4.6");
 		Assert.True(generation.gameIsPlay);
 		Assert.NotSame(last, generation.clone);
+
+		// Below the best score, Restart stands further left; the score screen's backdrop goes too.
+		using var below = new Play();
+		PlayerPrefs.SetInt("bestScore", 1000);
+		below.Menu().GameOver().Do("click 365 420");
+		Assert.Null(GameObject.Find("EcranScore"));
+		Assert.Null(GameObject.Find("rayon"));
 	}
 
 	[Fact]
@@ -83,6 +90,12 @@ public class ScoreTests
 		Assert.True(Play.Get<Animation>("MENU").IsPlaying("menuOff"));
 		p.Do("wait 4.6");
 		Assert.True(Play.Get<MoleGeneration>("GenerationMole").gameIsPlay);
+
+		// Menu pressed before tapForStart is back does nothing.
+		using var early = new Play().Menu();
+		early.Tap(early.Spawn("bomb"));
+		early.Do("wait 2", "click 250 420");
+		Assert.True(GameObject.Find("EcranScore"));
 	}
 
 	static int FreePort()

@@ -195,6 +195,8 @@ namespace UnityEngine
 			return c;
 		}
 
+		public void StopCoroutine(Coroutine routine) => routine.done = true;
+
 		public static void print(object message) => Engine.Log.WriteLine(message);
 	}
 
