@@ -67,7 +67,7 @@ public class GUIScoreFinalTypo2 : MonoBehaviour
 			
 		
 				//save name
-				if (GUI.Button (new Rect(btPostScore), "", (GUIStyle)""))
+				if (GUI.Button (new Rect(btPostScore), "", ""))
 				{
 					StartCoroutine(((HSController)GameObject.Find("EcranScore").GetComponent(typeof(HSController))).postScore(stringToEdit,PlayerPrefs.GetInt ("bestScore")));
 					EcranHighScore.SetActive(true);

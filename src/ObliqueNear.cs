@@ -42,7 +42,7 @@ public class ObliqueNear : MonoBehaviour
         normal=worldToCameraMatrix.MultiplyVector(-Vector3.up);
         normal.Normalize();
         Vector4 clipPlane;
-        clipPlane=(Vector4)normal;
+        clipPlane=normal;
         clipPlane.w=-Vector3.Dot(normal,pos);
         camera.projectionMatrix=CalculateObliqueMatrix(matrix,clipPlane);
     }

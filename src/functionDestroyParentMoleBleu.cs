@@ -76,7 +76,7 @@ public class functionDestroyParentMoleBleu : MonoBehaviour
     public virtual void Destroy2 ()
     {
         objectToDestroy.gameObject.transform.parent.gameObject.tag="Untagged";
-        Destroy(objectToDestroy,(float)1);
+        Destroy(objectToDestroy,1);
     }
 
     public virtual void Main ()

@@ -26,8 +26,6 @@ public class movetoMousePosition3D : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		bool l = true;
-		
 			pos.x = Input.mousePosition.x;
 			pos.y = Input.mousePosition.y;		
 			// z is the depth in front of the camera for the projection.
@@ -49,7 +47,7 @@ public class movetoMousePosition3D : MonoBehaviour {
 				}
 				
 			}
-			else if (slideOn == l )
+			else if (slideOn == true)
 			{
 					slideMouseEffect.SetActive (true);	
 					
