@@ -23,7 +23,7 @@ public class GUIScore : MonoBehaviour
 
 	void Update ()
 	{
-		if (((MoleGeneration)GameObject.Find("GenerationMole").GetComponent(typeof(MoleGeneration))).gameIsPlay == false)
+		if (GameObject.Find("GenerationMole").GetComponent<MoleGeneration>().gameIsPlay == false)
 			return;
 
 		timecount -= Time.deltaTime;

@@ -69,10 +69,10 @@ public class GUIScoreFinalTypo2 : MonoBehaviour
 				//save name
 				if (GUI.Button (new Rect(btPostScore), "", ""))
 				{
-					StartCoroutine(((HSController)GameObject.Find("EcranScore").GetComponent(typeof(HSController))).postScore(stringToEdit,PlayerPrefs.GetInt ("bestScore")));
+					StartCoroutine(GameObject.Find("EcranScore").GetComponent<HSController>().postScore(stringToEdit,PlayerPrefs.GetInt ("bestScore")));
 					EcranHighScore.SetActive(true);
 						
-					((GUIScoreFinal)GameObject.Find("EcranScore").GetComponent(typeof(GUIScoreFinal))).showHighScoreMenu = false;	
+					GameObject.Find("EcranScore").GetComponent<GUIScoreFinal>().showHighScoreMenu = false;	
 					
 					gameObject.SetActive(false);		
 				}

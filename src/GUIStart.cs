@@ -30,7 +30,7 @@ public class GUIStart : MonoBehaviour
 	
 	void OnMouseDown ()
 	{
-		print(((MoleGeneration)GameObject.Find("GenerationMole").GetComponent(typeof(MoleGeneration))).gameIsPlay);
+		print(GameObject.Find("GenerationMole").GetComponent<MoleGeneration>().gameIsPlay);
 		if (menubool == true)
 			StartCoroutine(PlayGame());
 	}
@@ -69,7 +69,7 @@ public class GUIStart : MonoBehaviour
 			
 			menubool = false;
 			
-			((rotateDecor)GameObject.Find("roue").GetComponent(typeof(rotateDecor))).vitesse = 5;
+			GameObject.Find("roue").GetComponent<rotateDecor>().vitesse = 5;
 				
 			gameOver.SetActive(false);
 		
@@ -83,7 +83,7 @@ public class GUIStart : MonoBehaviour
 		
 		colliderGroup.SetActive(true);
 		
-		((MoleGeneration)GameObject.Find("GenerationMole").GetComponent(typeof(MoleGeneration))).gameIsPlay = true;
+		GameObject.Find("GenerationMole").GetComponent<MoleGeneration>().gameIsPlay = true;
 		
 		GameObject.Find("GUIScore").animation.Play("animLevel");
 			

@@ -46,7 +46,7 @@ public class MoleGeneration : MonoBehaviour
 	void Update ()
 	{
 		if(GameObject.Find("GUIScore"))
-			level = ((GUIScore)GameObject.Find("GUIScore").GetComponent(typeof(GUIScore))).level;
+			level = GameObject.Find("GUIScore").GetComponent<GUIScore>().level;
 		
 		if (moleCreationBool == true && gameIsPlay == true )
 			GenerationMole ();

@@ -36,7 +36,7 @@ public class functionDestroyParentMoleBleu : MonoBehaviour
         {
             if(GameObject.Find("GUIScore"))
             {
-                ((GUIScore)GameObject.Find("GUIScore").GetComponent(typeof(GUIScore))).point=((GUIScore)GameObject.Find("GUIScore").GetComponent(typeof(GUIScore))).point+point;
+                GameObject.Find("GUIScore").GetComponent<GUIScore>().point=GameObject.Find("GUIScore").GetComponent<GUIScore>().point+point;
             }
             gameObject.animation.CrossFade("moleTap");
             // Without its collider the mole can no longer be hit during the one-second wait before
@@ -67,7 +67,7 @@ public class functionDestroyParentMoleBleu : MonoBehaviour
     {
         if(GameObject.Find("iconeVie"))
         {
-            ((gestionLife)GameObject.Find("iconeVie").GetComponent(typeof(gestionLife))).lifeInt=((gestionLife)GameObject.Find("iconeVie").GetComponent(typeof(gestionLife))).lifeInt-1;
+            GameObject.Find("iconeVie").GetComponent<gestionLife>().lifeInt=GameObject.Find("iconeVie").GetComponent<gestionLife>().lifeInt-1;
         }
         objectToDestroy.gameObject.transform.parent.gameObject.tag="Untagged";
         Destroy(objectToDestroy);

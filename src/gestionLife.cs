@@ -74,8 +74,8 @@ public class gestionLife : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Restart ()
     {
-        ((rotateScene)GameObject.Find("roue").GetComponent(typeof(rotateScene))).vitesse=0;
-        ((MoleGeneration)GameObject.Find("GenerationMole").GetComponent(typeof(MoleGeneration))).gameIsPlay=false;
+        GameObject.Find("roue").GetComponent<rotateScene>().vitesse=0;
+        GameObject.Find("GenerationMole").GetComponent<MoleGeneration>().gameIsPlay=false;
         yield return new WaitForSeconds(0.5f);
         lifeInt=3;
         GameObject.Find("Camera").SendMessage("Restart");

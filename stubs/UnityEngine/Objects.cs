@@ -82,7 +82,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-		public Component GetComponent(Type type) => components.FirstOrDefault(type.IsInstanceOfType);
 
 		// Deactivating stops the coroutines of this object's behaviours and of its children's.
 		public void SetActive(bool value)
@@ -121,7 +120,6 @@ namespace UnityEngine
 		public Transform transform => gameObject.transform;
 		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 
 		public AudioSource audio => gameObject.audio;
