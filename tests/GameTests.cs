@@ -116,7 +116,7 @@ public class GameTests
 		float tapped = Time.time;
 		var mole = p.Spawn("moleDead");
 		var at = Camera.main.WorldToScreenPoint(mole.transform.position);
-		p.Do($"press {at.x:0} {480 - at.y:0}", "wait 0.1", "release");
+		p.Do($"press {at.x:0} {Screen.height - at.y:0}", "wait 0.1", "release");
 		Assert.Equal(400, Score.point);
 		Assert.True(Engine.Objects.Count(g => g.name == "touch(Clone)") >= 4);
 		p.Until(() => Time.time > tapped + 9.5f);
@@ -258,7 +258,7 @@ public class GameTests
 		int touches = Engine.Objects.Count(g => g.name == "touch(Clone)");
 		p.Do("press 600 100", "wait 1");
 		var at = Camera.main.WorldToScreenPoint(GameObject.Find("MousePosition").transform.position);
-		Assert.Equal((600, 100), ((int)System.Math.Round(at.x), (int)System.Math.Round(480 - at.y)));
+		Assert.Equal((600, 100), ((int)System.Math.Round(at.x), (int)System.Math.Round(Screen.height - at.y)));
 		Assert.Equal(touches + 1, Engine.Objects.Count(g => g.name == "touch(Clone)"));
 	}
 
